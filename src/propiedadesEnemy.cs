@@ -1,0 +1,119 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class propiedadesEnemy : MonoBehaviour
+{
+	public bool enemyDetected;
+	/// <summary>
+	/// Chase speed factor. Returning home always uses 0.3 instead, so the ghost drifts back slower
+	/// by default.
+	/// </summary>
+	public float smoothTime = 1;
+	public float xOffset = 1f;
+	public float yOffset = 1f;
+	public float zOffset = 1f;
+	public Transform target;
+	private Transform thisTransform;
+	private Vector3 velocity = Vector3.one;
+	private Vector3 posicionInicial;
+	private Vector3 posicionEnemigoInicial;
+	private AudioSource audioSource;
+	private AudioSource audioEnemy;
+	public AudioClip intense1;
+	public AudioClip intense2;
+	private Light luz;
+	
+	public virtual void Start()
+	{
+		target = GameObject.FindGameObjectWithTag("Player").transform;
+		audioSource = (AudioSource)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(AudioSource));
+		audioEnemy = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
+		thisTransform = transform;
+		// Start must run after the player exists, because the player's transform and AudioSource
+		// are found by tag here.
+		posicionInicial = target.position;
+		posicionEnemigoInicial = transform.position;
+		int num;
+		// Range(0, 2) returns 0 or 1, an even pick between the two chase clips.
+		num = UnityEngine.Random.Range(0, 2);
+		if ((num == 0))
+		{
+			audioEnemy.clip = intense1;
+		}
+		else
+		{
+			audioEnemy.clip = intense2;
+		}
+		luz = (Light)GameObject.FindGameObjectWithTag("Light").GetComponent(typeof(Light));
+	}
+	public virtual void LateUpdate()
+	{
+		// multipleRaycast sets this flag only while a ray hits this ghost. Easing toward the
+		// player uses the same per-axis lerp as SiguePerso.
+		if ((enemyDetected == true))
+		{
+			float num3;
+			Vector3 vector2;
+			float num2;
+			Vector3 vector3;
+			float num;
+			Vector3 vector;
+			num3 = Mathf.Lerp(thisTransform.position.x, target.position.x + xOffset, Time.deltaTime * smoothTime);
+			vector2 = thisTransform.position;
+			vector2.x = num3;
+			thisTransform.position = vector2;
+			num2 = Mathf.Lerp(thisTransform.position.y, target.position.y + yOffset, Time.deltaTime * smoothTime);
+			vector3 = thisTransform.position;
+			vector3.y = num2;
+			thisTransform.position = vector3;
+			num = Mathf.Lerp(thisTransform.position.z, target.position.z + zOffset, Time.deltaTime * smoothTime);
+			vector = thisTransform.position;
+			vector.z = num;
+			thisTransform.position = vector;
+			// Play is called only when the source is idle, so the sound does not restart every
+			// frame.
+			if ((audioSource.isPlaying == false))
+			{
+				audioSource.Play();
+			}
+			if ((audioEnemy.isPlaying == false))
+			{
+				audioEnemy.Play();
+			}
+		}
+		else
+		{
+			float num6;
+			Vector3 vector5;
+			float num5;
+			Vector3 vector6;
+			float num4;
+			Vector3 vector4;
+			// Returns to the spawn point plus the offset, not the spawn point itself.
+			num6 = Mathf.Lerp(thisTransform.position.x, posicionEnemigoInicial.x + xOffset, Time.deltaTime * 0.3f);
+			vector5 = thisTransform.position;
+			vector5.x = num6;
+			thisTransform.position = vector5;
+			num5 = Mathf.Lerp(thisTransform.position.y, posicionEnemigoInicial.y + yOffset, Time.deltaTime * 0.3f);
+			vector6 = thisTransform.position;
+			vector6.y = num5;
+			thisTransform.position = vector6;
+			num4 = Mathf.Lerp(thisTransform.position.z, posicionEnemigoInicial.z + zOffset, Time.deltaTime * 0.3f);
+			vector4 = thisTransform.position;
+			vector4.z = num4;
+			thisTransform.position = vector4;
+		}
+	}
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if ((other.collider.tag == "Player"))
+		{
+			// LoadLevel takes effect after this frame, so the light can still be switched off
+			// here.
+			Application.LoadLevel(3);
+			luz.gameObject.SetActive(false);
+		}
+	}
+	public virtual void Main(){}
+}
