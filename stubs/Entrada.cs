@@ -46,11 +46,6 @@ namespace UnityEngine
 			arriba.UnionWith(abajo);
 			abajo.Clear();
 		}
-		internal static void Soltar()
-		{
-			abajo.Clear();
-			arriba.Clear();
-		}
 	}
 
 	/// <summary>

@@ -36,11 +36,7 @@ namespace UnityEngine
 		public static void Reiniciar()
 		{
 			escenas.Clear();
-			objetos.Clear();
 			PlayerPrefs.valores.Clear();
-			Input.Soltar();
-			GUI.dibujado.Clear();
-			tiempo = 0;
 		}
 		public static void Cargar(int nivel)
 		{
