@@ -62,7 +62,7 @@ public static class Juego
 				break;
 			case "goto":
 			case "look":
-				GameObject objetivo = GameObject.Find(argumento) ?? GameObject.FindGameObjectWithTag(argumento), jugador = GameObject.FindGameObjectWithTag("Player");
+				GameObject objetivo = Buscar(argumento), jugador = GameObject.FindGameObjectWithTag("Player");
 				if (!objetivo || !jugador)
 				{
 					return "nothing named " + argumento + " here";
@@ -84,6 +84,13 @@ public static class Juego
 			Motor.Paso(paso);
 		}
 		return Pantalla();
+	}
+	/// <summary>
+	/// The active object with that name, or else with that tag.
+	/// </summary>
+	public static GameObject Buscar(string nombre)
+	{
+		return GameObject.Find(nombre) ?? GameObject.FindGameObjectWithTag(nombre);
 	}
 	static string Pantalla()
 	{

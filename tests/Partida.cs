@@ -28,13 +28,9 @@ static class Partida
 		Juego.Iniciar();
 		return Jugar("click START", "click OK");
 	}
-	public static GameObject Objeto(string nombre)
-	{
-		return GameObject.Find(nombre) ?? GameObject.FindGameObjectWithTag(nombre);
-	}
 	public static T Script<T>(string nombre) where T : Component
 	{
-		return (T)Objeto(nombre).GetComponent(typeof(T));
+		return (T)Juego.Buscar(nombre).GetComponent(typeof(T));
 	}
 	public static float Distancia(GameObject a, GameObject b)
 	{

@@ -11,7 +11,7 @@ public class PruebasEscuela
 	{
 		int Lugar(GameObject[] lugares, string nombre)
 		{
-			Vector3 posicion = Objeto(nombre).transform.position;
+			Vector3 posicion = Juego.Buscar(nombre).transform.position;
 			return System.Array.FindIndex(lugares, l => Math.Abs(l.transform.position.x - posicion.x) < 0.1f && Math.Abs(l.transform.position.z - posicion.z) < 0.1f);
 		}
 		// Loads the school until the book has stood on a spot up to the third and on one after it.
@@ -22,12 +22,12 @@ public class PruebasEscuela
 			int[] ocupados = new[] { "Bomba", "Keta", "Llave", "Enemy" }.Select(n => Lugar(Script<spotsManager>("SpotsManager").spots, n)).ToArray();
 			Assert.DoesNotContain(-1, ocupados);
 			Assert.Equal(4, ocupados.Distinct().Count());
-			Assert.Equal(1 - 2.05f, Objeto("Llave").transform.position.y, 3);
-			Assert.Equal(1 - 2.05f - 0.45f, Objeto("Bomba").transform.position.y, 3);
+			Assert.Equal(1 - 2.05f, Juego.Buscar("Llave").transform.position.y, 3);
+			Assert.Equal(1 - 2.05f - 0.45f, Juego.Buscar("Bomba").transform.position.y, 3);
 			GameObject[] lugaresLibro = Script<libroManager>("LibroManager").spotsLibro;
 			int libro = Lugar(lugaresLibro, "Libro");
-			Assert.Equal(lugaresLibro[libro].transform.position.y, Objeto("Libro").transform.position.y);
-			Assert.Equal(libro > 2 ? -1 : 0, Objeto("Libro").transform.TransformDirection(Vector3.forward).x, 3);
+			Assert.Equal(lugaresLibro[libro].transform.position.y, Juego.Buscar("Libro").transform.position.y);
+			Assert.Equal(libro > 2 ? -1 : 0, Juego.Buscar("Libro").transform.TransformDirection(Vector3.forward).x, 3);
 			vistos[libro > 2 ? 1 : 0] = true;
 		}
 		Assert.All(vistos, Assert.True);
@@ -50,11 +50,11 @@ public class PruebasEscuela
 	public void ElFantasmaVistoPersigueVuelveYCome()
 	{
 		Escuela();
-		GameObject fantasma = Objeto("Enemy"), jugador = Objeto("Player"), luz = Objeto("Light");
+		GameObject fantasma = Juego.Buscar("Enemy"), jugador = Juego.Buscar("Player"), luz = Juego.Buscar("Light");
 		Vector3 lugar = fantasma.transform.position;
 		jugador.transform.position = lugar + new Vector3(-7, 0, 0);
 		// Layer 14 neither blocks the ray nor counts as what it meets.
-		Objeto("Tele").transform.position = lugar + new Vector3(-3.5f, 0, 0);
+		Juego.Buscar("Tele").transform.position = lugar + new Vector3(-3.5f, 0, 0);
 		Jugar("look Enemy");
 		float antes = Distancia(fantasma, jugador);
 		Jugar("wait 0.5");
@@ -79,9 +79,9 @@ public class PruebasEscuela
 		Assert.Equal(6, fantasmas.length);
 		Assert.All(Enumerable.Range(1, 5), i => Assert.True(((GameObject)fantasmas[i]).GetComponent(typeof(propiedadesEnemy)) is propiedadesEnemy nuevo && nuevo.smoothTime > ((propiedadesEnemy)((GameObject)fantasmas[0]).GetComponent(typeof(propiedadesEnemy))).smoothTime));
 		Jugar("goto Salida");
-		float antes = Distancia(Objeto("Keta"), Objeto("Player"));
+		float antes = Distancia(Juego.Buscar("Keta"), Juego.Buscar("Player"));
 		Jugar("wait 1");
-		Assert.True(Distancia(Objeto("Keta"), Objeto("Player")) < antes);
+		Assert.True(Distancia(Juego.Buscar("Keta"), Juego.Buscar("Player")) < antes);
 	}
 
 	[Fact]
@@ -89,7 +89,7 @@ public class PruebasEscuela
 	{
 		Escuela();
 		Assert.EndsWith("hud: That's the second biggest key I've ever seen.", Jugar("goto Llave", "key E"));
-		Assert.Null(Objeto("Llave"));
+		Assert.Null(Juego.Buscar("Llave"));
 		Assert.Equal(6, Script<spotsManager>("SpotsManager").fantasmasEnPantalla.length);
 	}
 
@@ -100,7 +100,7 @@ public class PruebasEscuela
 		string pantalla = Jugar("goto Libro", "key E");
 		Assert.EndsWith("hud: It only says 'Just cut the " + objetosScript.nombreColor + " one'.", pantalla);
 		Assert.Contains(objetosScript.nombreColor, colores);
-		Assert.Null(Objeto("Libro"));
+		Assert.Null(Juego.Buscar("Libro"));
 	}
 
 	[Fact]
@@ -134,8 +134,8 @@ public class PruebasEscuela
 		Escuela();
 		Jugar("goto Libro", "key E", "goto Bomba", "key E");
 		string pantalla = Jugar(Cortar(objetosScript.nombreColor));
-		Assert.True(((AudioSource)Objeto("Player").GetComponent(typeof(AudioSource))).isPlaying);
-		Assert.Null(Objeto("Bomba"));
+		Assert.True(((AudioSource)Juego.Buscar("Player").GetComponent(typeof(AudioSource))).isPlaying);
+		Assert.Null(Juego.Buscar("Bomba"));
 		Assert.DoesNotContain("BOMB TIMER", pantalla);
 		Assert.Equal(11, Script<spotsManager>("SpotsManager").fantasmasEnPantalla.length);
 		Assert.StartsWith("scene 1", Jugar("goto Salida", "wait 421"));
@@ -188,7 +188,7 @@ public class PruebasEscuela
 	public void LosFantasmasMiranALaCamara()
 	{
 		Escuela();
-		GameObject fantasma = Objeto("Enemy");
+		GameObject fantasma = Juego.Buscar("Enemy");
 		foreach (string lugar in new[] { "Tele", "Libro" })
 		{
 			Jugar("goto " + lugar);
