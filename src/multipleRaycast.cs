@@ -75,6 +75,12 @@ public class multipleRaycast : MonoBehaviour
 		SiguePerso siguePerso;
 		int num2;
 		spotsManager spotsManager;
+		// A ghost stays detected only while a ray hits it, so the last tracked one is cleared
+		// before the scan and set again if a ray still meets it.
+		if (enemyScript)
+		{
+			enemyScript.enemyDetected = false;
+		}
 		// Slots whose ray missed have no collider and are skipped.
 		for (index2b = 0; (index2b < hitArrays.length); index2b++)
 		{

@@ -49,18 +49,24 @@ public class objetosScript : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// The flag is set for any collider, not just the player.
+	/// Only the player sets the flag, so a ghost passing by neither lends nor takes away the reach.
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		tocandoObjeto = true;
+		if ((other.tag == "Player"))
+		{
+			tocandoObjeto = true;
+		}
 	}
 	public virtual void OnTriggerExit(Collider other)
 	{
-		tocandoObjeto = false;
-		// Leaving the trigger also closes the wire menu, so number keys do nothing away from the
-		// bomb.
-		cortarCable = false;
+		if ((other.tag == "Player"))
+		{
+			tocandoObjeto = false;
+			// Leaving the trigger also closes the wire menu, so number keys do nothing away from the
+			// bomb.
+			cortarCable = false;
+		}
 	}
 	public virtual void Update()
 	{

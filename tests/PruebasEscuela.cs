@@ -61,6 +61,12 @@ public class PruebasEscuela
 		Assert.True(Distancia(fantasma, jugador) < antes);
 		Assert.True(((AudioSource)jugador.GetComponent(typeof(AudioSource))).isPlaying);
 		Assert.True(((AudioSource)fantasma.GetComponent(typeof(AudioSource))).isPlaying);
+		// Looking up at open sky, where no ray meets anything, stops the chase.
+		Juego.Buscar("Tele").transform.position = jugador.transform.position + new Vector3(-7, 30, 0);
+		Jugar("look Tele");
+		antes = Distancia(fantasma, jugador);
+		Jugar("wait 0.5");
+		Assert.True(Distancia(fantasma, jugador) > antes);
 		Jugar("goto Keta");
 		antes = (fantasma.transform.position - lugar).magnitude;
 		Jugar("wait 1");
