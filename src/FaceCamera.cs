@@ -11,5 +11,4 @@ public class FaceCamera : MonoBehaviour
 		// its face to the camera.
 		transform.Rotate(90,0,0);
 	}
-	public virtual void Main(){}
 }

@@ -50,5 +50,4 @@ public class SiguePerso : MonoBehaviour
 			thisTransform.position = vector;
 		}
 	}
-	public virtual void Main(){}
 }

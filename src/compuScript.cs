@@ -47,5 +47,4 @@ public class compuScript : MonoBehaviour
 			tele = false;
 		}
 	}
-	public virtual void Main(){}
 }

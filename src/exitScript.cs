@@ -99,5 +99,4 @@ public class exitScript : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main(){}
 }

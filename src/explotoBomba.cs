@@ -33,5 +33,4 @@ public class explotoBomba : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main(){}
 }

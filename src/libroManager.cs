@@ -19,5 +19,4 @@ public class libroManager : MonoBehaviour
 			gameObject.transform.Rotate(0, -90, 0);
 		}
 	}
-	public virtual void Main(){}
 }

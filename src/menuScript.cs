@@ -32,5 +32,4 @@ public class menuScript : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main(){}
 }

@@ -42,5 +42,4 @@ public class micScript : MonoBehaviour
 			microfono = false;
 		}
 	}
-	public virtual void Main(){}
 }

@@ -134,5 +134,4 @@ public class multipleRaycast : MonoBehaviour
 		// Each flag is 0 or 1, so objetos runs from 0 to 4, and 4 unlocks the exit.
 		objetos = tengoKeta + tengoLlave + tengoLibro + tengoBomba;
 	}
-	public virtual void Main(){}
 }

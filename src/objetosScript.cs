@@ -260,5 +260,4 @@ public class objetosScript : MonoBehaviour
 			GUI.Label(new Rect(Screen.width / 2, Screen.height / 2, 300, 300), "SELECT OPTION:\n1. CUT RED WIRE\n2. CUT GREEN WIRE\n3. CUT BLUE WIRE\n4. ASK KETA\n5. CANCEL");
 		}
 	}
-	public virtual void Main(){}
 }

@@ -115,5 +115,4 @@ public class propiedadesEnemy : MonoBehaviour
 			luz.gameObject.SetActive(false);
 		}
 	}
-	public virtual void Main(){}
 }

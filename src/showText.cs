@@ -37,5 +37,4 @@ public class showText : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main(){}
 }
