@@ -38,43 +38,22 @@ public class multipleRaycast : MonoBehaviour
 	{
 		// The mask covers every layer except 14, so objects on layer 14 never block or register a
 		// hit.
-		int num = 1 << 14;
-		RaycastHit raycastHit = default(RaycastHit);
-		num = ~num;
+		int mascara = ~(1 << 14);
 		// Origin is the camera ray origin under the mouse, so the fan of rays starts at the view
 		// rather than at this transform.
-		float x = Camera.main.ScreenPointToRay(Input.mousePosition).origin.x;
-		float y = Camera.main.ScreenPointToRay(Input.mousePosition).origin.y;
-		Vector3 origin;
-		Vector3 vector2;
-		Vector3 vector3;
-		Vector3 vector4;
-		Vector3 vector6;
-		Vector3 vector7;
-		origin = new Vector3(x, y, Camera.main.ScreenPointToRay(Input.mousePosition).origin.z);
-		vector2 = transform.TransformDirection(Vector3.forward);
-		Physics.Raycast(origin, vector2, out hit, 18, num);
+		Vector3 origin = Camera.main.ScreenPointToRay(Input.mousePosition).origin;
+		Physics.Raycast(origin, transform.TransformDirection(Vector3.forward), out hit, 18, mascara);
 		hitArrays[0] = hit;
 		// Five rays spread sideways in local space: -0.7, -0.35, 0, 0.35 and 0.7 on X added to
 		// forward. Each one reaches 18 units.
-		vector3 = transform.TransformDirection(Vector3.forward + new Vector3(-0.7f, 0, 0));
-		Physics.Raycast(origin, vector3, out hit1, 18, num);
+		Physics.Raycast(origin, transform.TransformDirection(Vector3.forward + new Vector3(-0.7f, 0, 0)), out hit1, 18, mascara);
 		hitArrays[1] = hit1;
-		vector4 = transform.TransformDirection(Vector3.forward + new Vector3(-0.35f, 0, 0));
-		Physics.Raycast(origin, vector4, out hit2, 18, num);
+		Physics.Raycast(origin, transform.TransformDirection(Vector3.forward + new Vector3(-0.35f, 0, 0)), out hit2, 18, mascara);
 		hitArrays[2] = hit2;
-		vector6 = transform.TransformDirection(Vector3.forward + new Vector3(0.35f, 0, 0));
-		Physics.Raycast(origin, vector6, out hit3, 18, num);
+		Physics.Raycast(origin, transform.TransformDirection(Vector3.forward + new Vector3(0.35f, 0, 0)), out hit3, 18, mascara);
 		hitArrays[3] = hit3;
-		vector7 = transform.TransformDirection(Vector3.forward + new Vector3(0.7f, 0, 0));
-		Physics.Raycast(origin, vector7, out hit4, 18, num);
+		Physics.Raycast(origin, transform.TransformDirection(Vector3.forward + new Vector3(0.7f, 0, 0)), out hit4, 18, mascara);
 		hitArrays[4] = hit4;
-		int index2b;
-		RaycastHit raycastHitb;
-		BoxCollider boxCollider;
-		SiguePerso siguePerso;
-		int num2;
-		spotsManager spotsManager;
 		// A ghost stays detected only while a ray hits it, so the last tracked one is cleared
 		// before the scan and set again if a ray still meets it.
 		if (enemyScript)
@@ -82,16 +61,16 @@ public class multipleRaycast : MonoBehaviour
 			enemyScript.enemyDetected = false;
 		}
 		// Slots whose ray missed have no collider and are skipped.
-		for (index2b = 0; (index2b < hitArrays.length); index2b++)
+		for (int i = 0; i < hitArrays.length; i++)
 		{
-			raycastHitb = (RaycastHit)hitArrays[index2b];
-			if ((raycastHitb.collider))
+			RaycastHit impacto = (RaycastHit)hitArrays[i];
+			if (impacto.collider)
 			{
 				// Only one enemy is tracked at a time. Seeing an enemy stops the scan, so a pickup
 				// in the same frame is ignored.
-				if ((raycastHitb.collider.tag == "Enemy"))
+				if (impacto.collider.tag == "Enemy")
 				{
-					enemyScript = (propiedadesEnemy)raycastHitb.collider.gameObject.GetComponent(typeof(propiedadesEnemy));
+					enemyScript = (propiedadesEnemy)impacto.collider.gameObject.GetComponent(typeof(propiedadesEnemy));
 					enemyScript.enemyDetected = true;
 					break;
 				}
@@ -104,25 +83,23 @@ public class multipleRaycast : MonoBehaviour
 						enemyScript.enemyDetected = false;
 					}
 				}
-				if ((raycastHitb.collider.tag == "Keta" && Input.GetKeyDown(KeyCode.E)))
+				if (impacto.collider.tag == "Keta" && Input.GetKeyDown(KeyCode.E))
 				{
 					// Removing the BoxCollider stops later rays from picking Keta up again.
-					boxCollider = (BoxCollider)raycastHitb.collider.gameObject.GetComponent(typeof(BoxCollider));
+					BoxCollider boxCollider = (BoxCollider)impacto.collider.gameObject.GetComponent(typeof(BoxCollider));
 					Destroy(boxCollider);
-					siguePerso = (SiguePerso)raycastHitb.collider.gameObject.GetComponent(typeof(SiguePerso));
+					SiguePerso siguePerso = (SiguePerso)impacto.collider.gameObject.GetComponent(typeof(SiguePerso));
 					siguePerso.seguir = true;
 					tengoKeta = 1;
 					// Counters must be set before cantidadObjetos, because objetos is recomputed
 					// from them.
 					cantidadObjetos();
-					num2 = UnityEngine.Random.Range(0, frasesKeta.length);
-					scriptGUITexto.texto = (string)frasesKeta[num2];
+					scriptGUITexto.texto = (string)frasesKeta[UnityEngine.Random.Range(0, frasesKeta.length)];
 					scriptGUITexto.timer = scriptGUITexto.timerInicial;
 					scriptGUITexto.colorTexto = Color.magenta;
 					scriptGUITexto.mostrarTexto = true;
-					spotsManager = null;
 					// Needs an object named exactly "SpotsManager" in the scene.
-					spotsManager = (spotsManager)GameObject.Find("SpotsManager").GetComponent(typeof(spotsManager));
+					spotsManager spotsManager = (spotsManager)GameObject.Find("SpotsManager").GetComponent(typeof(spotsManager));
 					spotsManager.agregarMasFantasmas();
 					break;
 				}
