@@ -36,18 +36,11 @@ public class SiguePerso : MonoBehaviour
 		// stays where it was placed.
 		if (seguir)
 		{
-			float num3 = Mathf.Lerp(thisTransform.position.x, target.position.x + xOffset, Time.deltaTime * smoothTime);
-			Vector3 vector2 = thisTransform.position;
-			vector2.x = num3;
-			thisTransform.position = vector2;
-			float num2 = Mathf.Lerp(thisTransform.position.y, target.position.y + yOffset, Time.deltaTime * smoothTime);
-			Vector3 vector3 = thisTransform.position;
-			vector3.y = num2;
-			thisTransform.position = vector3;
-			float num = Mathf.Lerp(thisTransform.position.z, target.position.z + zOffset, Time.deltaTime * smoothTime);
-			Vector3 vector = thisTransform.position;
-			vector.z = num;
-			thisTransform.position = vector;
+			Vector3 posicion = thisTransform.position;
+			posicion.x = Mathf.Lerp(posicion.x, target.position.x + xOffset, Time.deltaTime * smoothTime);
+			posicion.y = Mathf.Lerp(posicion.y, target.position.y + yOffset, Time.deltaTime * smoothTime);
+			posicion.z = Mathf.Lerp(posicion.z, target.position.z + zOffset, Time.deltaTime * smoothTime);
+			thisTransform.position = posicion;
 		}
 	}
 }

@@ -53,24 +53,11 @@ public class propiedadesEnemy : MonoBehaviour
 		// player uses the same per-axis lerp as SiguePerso.
 		if ((enemyDetected == true))
 		{
-			float num3;
-			Vector3 vector2;
-			float num2;
-			Vector3 vector3;
-			float num;
-			Vector3 vector;
-			num3 = Mathf.Lerp(thisTransform.position.x, target.position.x + xOffset, Time.deltaTime * smoothTime);
-			vector2 = thisTransform.position;
-			vector2.x = num3;
-			thisTransform.position = vector2;
-			num2 = Mathf.Lerp(thisTransform.position.y, target.position.y + yOffset, Time.deltaTime * smoothTime);
-			vector3 = thisTransform.position;
-			vector3.y = num2;
-			thisTransform.position = vector3;
-			num = Mathf.Lerp(thisTransform.position.z, target.position.z + zOffset, Time.deltaTime * smoothTime);
-			vector = thisTransform.position;
-			vector.z = num;
-			thisTransform.position = vector;
+			Vector3 posicion = thisTransform.position;
+			posicion.x = Mathf.Lerp(posicion.x, target.position.x + xOffset, Time.deltaTime * smoothTime);
+			posicion.y = Mathf.Lerp(posicion.y, target.position.y + yOffset, Time.deltaTime * smoothTime);
+			posicion.z = Mathf.Lerp(posicion.z, target.position.z + zOffset, Time.deltaTime * smoothTime);
+			thisTransform.position = posicion;
 			// Play is called only when the source is idle, so the sound does not restart every
 			// frame.
 			if ((audioSource.isPlaying == false))
@@ -84,25 +71,12 @@ public class propiedadesEnemy : MonoBehaviour
 		}
 		else
 		{
-			float num6;
-			Vector3 vector5;
-			float num5;
-			Vector3 vector6;
-			float num4;
-			Vector3 vector4;
 			// Returns to the spawn point plus the offset, not the spawn point itself.
-			num6 = Mathf.Lerp(thisTransform.position.x, posicionEnemigoInicial.x + xOffset, Time.deltaTime * 0.3f);
-			vector5 = thisTransform.position;
-			vector5.x = num6;
-			thisTransform.position = vector5;
-			num5 = Mathf.Lerp(thisTransform.position.y, posicionEnemigoInicial.y + yOffset, Time.deltaTime * 0.3f);
-			vector6 = thisTransform.position;
-			vector6.y = num5;
-			thisTransform.position = vector6;
-			num4 = Mathf.Lerp(thisTransform.position.z, posicionEnemigoInicial.z + zOffset, Time.deltaTime * 0.3f);
-			vector4 = thisTransform.position;
-			vector4.z = num4;
-			thisTransform.position = vector4;
+			Vector3 posicion = thisTransform.position;
+			posicion.x = Mathf.Lerp(posicion.x, posicionEnemigoInicial.x + xOffset, Time.deltaTime * 0.3f);
+			posicion.y = Mathf.Lerp(posicion.y, posicionEnemigoInicial.y + yOffset, Time.deltaTime * 0.3f);
+			posicion.z = Mathf.Lerp(posicion.z, posicionEnemigoInicial.z + zOffset, Time.deltaTime * 0.3f);
+			thisTransform.position = posicion;
 		}
 	}
 	public virtual void OnTriggerEnter(Collider other)
