@@ -25,7 +25,7 @@ public class exitScript : MonoBehaviour
 		elapsedTime += Time.deltaTime;
 		elapsedTimeInt = ((int)elapsedTime);
 		// Seconds roll over at 60 into minutos. The reset frame drops that frame's delta.
-		if ((((double)seconds) >= 60))
+		if (seconds >= 60)
 		{
 			seconds = 0;
 			minutos++;
@@ -36,7 +36,7 @@ public class exitScript : MonoBehaviour
 		}
 		// Takes the first characters of the float's text as whole seconds. For example, 7.3
 		// becomes "07" and 42.9 becomes "42".
-		if ((((double)seconds) >= 10))
+		if (seconds >= 10)
 		{
 			stringSeconds = seconds.ToString().Substring(0, 2);
 		}

@@ -12,7 +12,7 @@ public class libroManager : MonoBehaviour
 	{
 		// Any spot can be chosen. Spots with an index above 2 need the book turned -90 degrees
 		// about Y, so the order of spotsLibro matters.
-		nroRandom = UnityEngine.Random.Range(0, ((System.Array)spotsLibro).Length);
+		nroRandom = UnityEngine.Random.Range(0, spotsLibro.Length);
 		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(libro, spotsLibro[nroRandom].transform.position, Quaternion.identity);
 		if ((nroRandom > 2))
 		{
