@@ -73,7 +73,6 @@ public class objetosScript : MonoBehaviour
 		if ((tocandoObjeto && Input.GetKeyDown(KeyCode.E)))
 		{
 			string tag;
-			int int2;
 			tag = gameObject.tag;
 			if ((tag == "Llave"))
 			{
@@ -103,22 +102,20 @@ public class objetosScript : MonoBehaviour
 						scriptPrincipal.tengoLibro = 1;
 						// Range(0, 3) returns 0, 1 or 2, so one of the three branches always sets
 						// a colour.
-						int2 = UnityEngine.Random.Range(0, 3);
-						int int3;
-						int3 = int2;
-						if ((int3 == 0))
+						int nroColor = UnityEngine.Random.Range(0, 3);
+						if (nroColor == 0)
 						{
 							nombreColor = "RED";
 						}
 						else
 						{
-							if ((int3 == 1))
+							if (nroColor == 1)
 							{
 								nombreColor = "GREEN";
 							}
 							else
 							{
-								if ((int3 == 2))
+								if (nroColor == 2)
 								{
 									nombreColor = "BLUE";
 								}
